@@ -1,0 +1,3 @@
+namespace CircleDLLV2.backend.control {
+	public enum Menus { None, Localizations }
+}

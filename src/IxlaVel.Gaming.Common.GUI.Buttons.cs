@@ -1,0 +1,5 @@
+namespace IxlaVel.Gaming.Common.GUI.Buttons {
+	public class ButtonEventArgs : System.EventArgs {
+		public UnityEngine.GameObject Container;
+	}
+}
