@@ -58,9 +58,9 @@ public static class Program {
 				Press(words[0], words[1]);
 			Play();
 			Texture2D picture = Picture.UImage.material.GetTexture("_MainTex");
-			Console.WriteLine("layer {0} | menu {1} | label {2} | flag {3} | tint {4} | picture {5} bytes | angle {6}",
+			Console.WriteLine("layer {0} | menu {1} | label {2} | flag {3} | tint {4} | picture {5} bytes | angle {6:0.0}",
 				GameEngine.CurrentLayer, Menu.LangMenuParentObj.activeSelf ? "shown" : "hidden", Label.text,
-				Menu.LangFlag.sprite?.name, Utility.FakeTint.color.a, picture?.GetRawTextureData().Length ?? 0, Spinner.transform.eulerAngles.z);
+				Menu.LangFlag.sprite?.name ?? "none", Utility.FakeTint.color.a, picture?.GetRawTextureData().Length ?? 0, Spinner.transform.eulerAngles.z);
 		}
 	}
 }
