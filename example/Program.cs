@@ -56,7 +56,8 @@ public static class Program {
 			string[] words = (line.Trim() + " ").Split(' ');
 			if (words[0] != "")
 				Press(words[0], words[1]);
-			Play();
+			else
+				Play();
 			Texture2D picture = Picture.UImage.material.GetTexture("_MainTex");
 			Console.WriteLine("layer {0} | menu {1} | label {2} | flag {3} | tint {4} | picture {5} bytes | angle {6:0.0}",
 				GameEngine.CurrentLayer, Menu.LangMenuParentObj.activeSelf ? "shown" : "hidden", Label.text,
