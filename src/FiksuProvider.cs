@@ -45,7 +45,7 @@ public class FiksuProvider : MonoBehaviour,IProvider
             instance.LaunchFiksu (inapps);
     }
 
-    void LaunchFiksu(string[] inAppsKeys)
+    void LaunchFiksu(string[] productIds)
     {
         Debug.Log ("LAUNCH FIKSU");
         bool testMode = false;
@@ -57,7 +57,7 @@ public class FiksuProvider : MonoBehaviour,IProvider
         Fiksu.Initialize (new System.Collections.Generic.Dictionary<string,object>{
             {Fiksu.ITunesApplicationIDKey,PluginManager.GetLocalParameter("appId")},
             {Fiksu.DebugModeEnabledKey,testMode},
-            {Fiksu.ProductIdentifiersKey,inAppsKeys}
+            {Fiksu.ProductIdentifiersKey,productIds}
         });
 
         if (!Fiksu.IsAppTrackingEnabled ())
