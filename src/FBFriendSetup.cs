@@ -30,15 +30,13 @@ public class FBFriendSetup : MonoBehaviour {
 		if (ChallTextTT != null)
 			ChallTextTT.Refresh ();
 		string location = File.DataPath + "ProfilePic/";
-		string imageID = FBID;
-		string fbImgUrl = URL;
-		string fileName = imageID + ".jpg";
+		string fileName = FBID + ".jpg";
 
 		// Shows the saved copy at once, so the old picture stays up if the download fails.
 		if (File.FileExists(location, fileName))
 			SetProfileImage(location + fileName);
 		
-		if (!string.IsNullOrEmpty(fbImgUrl)) {
+		if (!string.IsNullOrEmpty(URL)) {
 			
 			// Only the first call for each case downloads; later calls keep the cached picture
 			// shown above. Own pictures skip the download once IsMyImageFirstTime is false.
@@ -46,7 +44,7 @@ public class FBFriendSetup : MonoBehaviour {
 				yield break;
 			if (!isOwn && !Singleton<GUtility>.Me.IsFriendListFirstTime)
 				yield break;
-			WWW www = new WWW(fbImgUrl);
+			WWW www = new WWW(URL);
 			
 			yield return www;
 			if (string.IsNullOrEmpty(www.error)) {
@@ -68,12 +66,12 @@ public class FBFriendSetup : MonoBehaviour {
 	void SetProfileImage(string fileName) {
 		if (ChallTextTT != null)
 			ChallTextTT.Refresh ();
-		Texture2D prfilePic = null;
+		Texture2D profilePic = null;
 		if (!string.IsNullOrEmpty(fileName))
-			prfilePic = Image.LoadTextrure(fileName);
+			profilePic = Image.LoadTextrure(fileName);
 		// A missing or unreadable file leaves the current texture unchanged.
-		if (prfilePic != null) {
-			UImage.material.SetTexture("_MainTex", prfilePic);
+		if (profilePic != null) {
+			UImage.material.SetTexture("_MainTex", profilePic);
 		}
 	}
 }
