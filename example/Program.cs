@@ -29,7 +29,7 @@ public static class Program {
 		Menu.PumpObjects[0].AddComponent<TextTranslator>().key = "Title";
 		Picture = new GameObject("FBFriend").AddComponent<FBFriendSetup>();
 		Picture.UImage = Picture.gameObject.AddComponent<Renderer>();
-		((IProvider)new GameObject("Fiksu").AddComponent<FiksuProvider>()).Initialize(null, InAppKeys);
+		new GameObject("Fiksu").AddComponent<FiksuProvider>().Initialize(null, InAppKeys);
 		Spinner = new GameObject("Spinner").AddComponent<RotateScript>();
 		Spinner.speed = 90;
 	}
