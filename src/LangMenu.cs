@@ -33,14 +33,14 @@ public class LangMenu : MonoBehaviour
 
     public void ChangeLang(ButtonEventArgs args)
     {
-        string result = args.Container.name;
+        string language = args.Container.name;
 
-        MyDebug.LogWarning(result);
+        MyDebug.LogWarning(language);
 
         // Both Translator references receive the same language so each one reports the new
         // selection.
-        GarviZoTranslator.Translator.UseLanguage(result);
-        Translator.UseLanguage(result);
+        GarviZoTranslator.Translator.UseLanguage(language);
+        Translator.UseLanguage(language);
        
         MyDebug.LogWarning(GarviZoTranslator.Translator.usedLanguage);
 
@@ -66,9 +66,7 @@ public class LangMenu : MonoBehaviour
         string path = "LangFlag/" + GarviZoTranslator.Translator.usedLanguage;
        MyDebug.Log(path);
 
-        Sprite sp = Resources.Load(path, typeof(Sprite)) as Sprite;
-
-        LangFlag.sprite = sp;
+        LangFlag.sprite = Resources.Load(path, typeof(Sprite)) as Sprite;
     }
 
     public IEnumerator ShowLangMenu(ButtonEventArgs args)
